@@ -19,8 +19,8 @@ namespace Del
                 while (true)
                 {
                     Console.Write("Introduza o caminho da pasta, exemplo C:\\Users\\Utilizador\\Documentos : ");
-                    String c = Console.ReadLine();
-                    switch (c)
+                    String caminho = Console.ReadLine();
+                    switch (caminho)
                     {
                         case "":
                             // An empty line just asks for the path again.
@@ -39,9 +39,9 @@ namespace Del
                             // Every line that is not one of the commands above is taken as a
                             // folder path; a path that does not exist only prints a red warning
                             // and asks again.
-                            if (Directory.Exists(c))
+                            if (Directory.Exists(caminho))
                             {
-                                List<String> list = Ext(c);
+                                List<String> list = Ext(caminho);
                                 if (list.Count > 0)
                                 {
                                     foreach (String file in list)
@@ -76,12 +76,12 @@ namespace Del
             Console.ReadKey();
         }
 
-        private static List<String> Ext(String cam)
+        private static List<String> Ext(String caminho)
         {
             // Matches only files directly in this folder, not subfolders. The extension test is an
             // exact, case-sensitive comparison, so "report.LOG" is kept, and "x.tar.gz" matches
             // because only the last extension counts.
-            return Directory.GetFiles(cam).Select(ficheiro => new { ficheiro, ext = Path.GetExtension(ficheiro) }).Where(l => l.ext == ".log" || l.ext == ".toc" || l.ext == ".out" || l.ext == ".gz" || l.ext == ".bak" || l.ext == ".aux").Select(l => l.ficheiro).ToList();
+            return Directory.GetFiles(caminho).Select(ficheiro => new { ficheiro, ext = Path.GetExtension(ficheiro) }).Where(l => l.ext == ".log" || l.ext == ".toc" || l.ext == ".out" || l.ext == ".gz" || l.ext == ".bak" || l.ext == ".aux").Select(l => l.ficheiro).ToList();
         }
     }
 }
