@@ -81,7 +81,7 @@ namespace Del
             // Matches only files directly in this folder, not subfolders. The extension test is an
             // exact, case-sensitive comparison, so "report.LOG" is kept, and "x.tar.gz" matches
             // because only the last extension counts.
-            return Directory.GetFiles(caminho).Select(ficheiro => new { ficheiro, ext = Path.GetExtension(ficheiro) }).Where(l => l.ext == ".log" || l.ext == ".toc" || l.ext == ".out" || l.ext == ".gz" || l.ext == ".bak" || l.ext == ".aux").Select(l => l.ficheiro).ToList();
+            return (from ficheiro in Directory.GetFiles(caminho) let ext = Path.GetExtension(ficheiro) where ext == ".log" || ext == ".toc" || ext == ".out" || ext == ".gz" || ext == ".bak" || ext == ".aux" select ficheiro).ToList();
         }
     }
 }
